@@ -50,10 +50,11 @@ namespace WireCamSetup.Tests
         }
     }
 
-    /// <summary>Puts the user's last-path record back as it was.</summary>
+    /// <summary>Puts the user's last-path record, and its folder, back as they were.</summary>
     sealed class LastPathGuard : IDisposable
     {
         readonly string _saved = File.Exists(InstallPaths.LastPathFile) ? File.ReadAllText(InstallPaths.LastPathFile) : null;
+        readonly bool _hadFolder = Directory.Exists(Path.GetDirectoryName(InstallPaths.LastPathFile));
 
         public LastPathGuard() { if (_saved != null) File.Delete(InstallPaths.LastPathFile); }
 
@@ -61,6 +62,8 @@ namespace WireCamSetup.Tests
         {
             if (_saved != null) File.WriteAllText(InstallPaths.LastPathFile, _saved);
             else if (File.Exists(InstallPaths.LastPathFile)) File.Delete(InstallPaths.LastPathFile);
+            if (!_hadFolder && Directory.Exists(Path.GetDirectoryName(InstallPaths.LastPathFile)))
+                Directory.Delete(Path.GetDirectoryName(InstallPaths.LastPathFile));
         }
     }
 }
