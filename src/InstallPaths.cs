@@ -96,7 +96,7 @@ namespace WireCamSetup
             {
                 string last = ReadLast();
                 if (last != null &&
-                    string.Equals(Path.GetFullPath(last), Path.GetFullPath(dir),
+                    string.Equals(Path.GetFullPath(last).TrimEnd('\\', '/'), Path.GetFullPath(dir).TrimEnd('\\', '/'),
                         StringComparison.OrdinalIgnoreCase))
                 {
                     string p = LastPathFile;

@@ -249,10 +249,11 @@ namespace WireCamSetup
                 if (!DarkAsk.Confirm(this, SetupUi.T("running.title"), SetupUi.T("running.msg")))
                 { SetStatus(SetupUi.T("aborted"), true); return; }
                 SetStatus(SetupUi.T("closing"));
+                SetBusy(true);
                 // A running WireCam would keep its files locked, so the install stops if any
                 // instance stays open.
                 bool closed = await Task.Run(() => AppProcs.CloseAll(TimeSpan.FromSeconds(6)));
-                if (!closed) { SetStatus(SetupUi.T("close.fail"), true); return; }
+                if (!closed) { SetBusy(false); SetStatus(SetupUi.T("close.fail"), true); return; }
             }
 
             SetBusy(true);
@@ -324,11 +325,11 @@ namespace WireCamSetup
 
                 done++;
                 // Capped at 99 so 100 appears only after shortcuts and association are done.
-                int pct = Math.Min(99, done * 100 / files.Count);
+                int pct = Math.Min(99, done * 100 / files.Count), n = done;
                 BeginInvoke(new Action(() =>
                 {
                     _progress.Value = pct;
-                    _status.Text = string.Format(SetupUi.T("installing.n"), done, files.Count);
+                    _status.Text = string.Format(SetupUi.T("installing.n"), n, files.Count);
                     _status.ForeColor = Theme.Muted;
                 }));
             }

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Threading.Tasks;
@@ -162,10 +163,11 @@ namespace WireCamSetup
                 if (!DarkAsk.Confirm(this, SetupUi.T("running.title"), SetupUi.T("un.running.msg")))
                 { SetStatus(SetupUi.T("un.aborted"), true); return; }
                 SetStatus(SetupUi.T("closing"));
+                SetBusy(true);
                 // Closing runs off the UI thread because it can wait up to six seconds; if any
                 // instance stays open, files would be locked, so it stops.
                 bool closed = await Task.Run(() => AppProcs.CloseAll(TimeSpan.FromSeconds(6)));
-                if (!closed) { SetStatus(SetupUi.T("close.fail"), true); return; }
+                if (!closed) { SetBusy(false); SetStatus(SetupUi.T("close.fail"), true); return; }
             }
 
             SetBusy(true);
@@ -240,11 +242,11 @@ namespace WireCamSetup
                 done++;
                 // Capped at 99 so 100 appears only after shortcuts and associations are also done;
                 // e.g. 50 of 50 gives 99.
-                int pct = Math.Min(99, done * 100 / total);
+                int pct = Math.Min(99, done * 100 / total), n = done;
                 BeginInvoke(new Action(() =>
                 {
                     _progress.Value = pct;
-                    _status.Text = string.Format(SetupUi.T("un.working.n"), done, total);
+                    _status.Text = string.Format(SetupUi.T("un.working.n"), n, total);
                     _status.ForeColor = Theme.Muted;
                 }));
 
@@ -254,14 +256,10 @@ namespace WireCamSetup
                 try { if (File.Exists(full)) File.Delete(full); }
                 catch
                 {
-                    try
-                    {
-                        // A failed delete is retried once after clearing attributes, which covers
-                        // read-only files.
-                        File.SetAttributes(full, FileAttributes.Normal);
-                        File.Delete(full);
-                    }
-                    catch { }
+                    // A failed delete is retried once after clearing attributes, which covers
+                    // read-only files; a second failure stops the uninstall with its error.
+                    File.SetAttributes(full, FileAttributes.Normal);
+                    File.Delete(full);
                 }
             }
 
@@ -270,7 +268,7 @@ namespace WireCamSetup
             {
                 string p = Path.Combine(dest, extra);
                 if (string.Equals(Path.GetFullPath(p), self, StringComparison.OrdinalIgnoreCase)) continue;
-                try { if (File.Exists(p)) File.Delete(p); } catch { }
+                if (File.Exists(p)) File.Delete(p);
             }
 
             TryRemoveEmptyDirs(dest);
@@ -284,9 +282,8 @@ namespace WireCamSetup
         {
             try
             {
-                // Only one pass is made, so a folder is removed only if it was already empty when
-                // checked.
-                foreach (string dir in Directory.GetDirectories(dest, "*", SearchOption.AllDirectories))
+                // Deepest folders first, so a parent that held only empty folders goes too.
+                foreach (string dir in Directory.GetDirectories(dest, "*", SearchOption.AllDirectories).OrderByDescending(d => d.Length))
                 {
                     try
                     {
