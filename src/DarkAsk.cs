@@ -62,7 +62,7 @@ namespace WireCamSetup
         {
             using (DarkAsk f = new DarkAsk(title, message, false))
             {
-                f.ShowDialog(owner ?? (IWin32Window)null);
+                f.ShowDialog(owner);
                 return f.Accepted;
             }
         }
@@ -70,7 +70,7 @@ namespace WireCamSetup
         public static void Notify(IWin32Window owner, string title, string message)
         {
             using (DarkAsk f = new DarkAsk(title, message, true))
-                f.ShowDialog(owner ?? (IWin32Window)null);
+                f.ShowDialog(owner);
         }
     }
 }

@@ -262,11 +262,10 @@ namespace WireCamSetup
 
             try
             {
-                string destCopy = dest;
                 string bad = await Task.Run(() =>
                 {
                     using (var zip = new ZipArchive(Assembly.GetExecutingAssembly().GetManifestResourceStream("payload.zip")))
-                        return InstallFiles(zip, destCopy);
+                        return InstallFiles(zip, dest);
                 });
                 if (bad != null) { SetStatus(bad, true); return; }
 

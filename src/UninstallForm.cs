@@ -104,7 +104,7 @@ namespace WireCamSetup
                     _pathBox.Text = dlg.SelectedPath;
                     // Picking another folder may switch the language to that install's saved
                     // setting.
-                    string iniLang = SetupUi.ReadIniLanguage(System.IO.Path.Combine(dlg.SelectedPath, "WireCam.ini"));
+                    string iniLang = SetupUi.ReadIniLanguage(Path.Combine(dlg.SelectedPath, "WireCam.ini"));
                     if (iniLang != null)
                     {
                         SetupUi.Set(iniLang);
@@ -176,10 +176,7 @@ namespace WireCamSetup
 
             try
             {
-                // Local copy captured by the background lambda so the closure keeps this value of
-                // dest.
-                string destCopy = dest;
-                await Task.Run(() => RemoveFiles(destCopy));
+                await Task.Run(() => RemoveFiles(dest));
                 // Associations and shortcuts are removed on the UI thread after the files are
                 // gone.
                 FileAssociation.Unregister();
