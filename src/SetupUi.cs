@@ -110,8 +110,7 @@ namespace WireCamSetup {
             // Uses the UI culture, not the formatting culture. For example, "nb" becomes "en"
             // through Normalize, and "it" is not in Languages, so it falls back to "en".
             string sys = Normalize(CultureInfo.CurrentUICulture.TwoLetterISOLanguageName);
-            string known = Known(sys);
-            return known ?? "en";
+            return Known(sys) ?? "en";
         }
 
         /// <summary>Język z INI ostatniej instalacji → z INI w domyślnym folderze → język systemu.</summary>
@@ -185,17 +184,17 @@ namespace WireCamSetup {
 
         /// <summary>Podpis w liście języków: «nazwa natywna (nazwa w bieżącym języku)»; bez nawiasu, gdy obie są takie same lub brak tłumaczenia.</summary>
         public static string ListLabel(SetupLang lang) {
-            // Despite its name, this variable holds the name of the language in the current
-            // interface language, not in English. For example, with Current = "de" and lang.Code =
-            // "pl", it is "Polnisch", and the label becomes "Polski (Polnisch)".
-            string en = T("lang." + lang.Code);
+            // The name of the language in the current interface language. For example, with
+            // Current = "de" and lang.Code = "pl", it is "Polnisch", and the label becomes
+            // "Polski (Polnisch)".
+            string localName = T("lang." + lang.Code);
             // T returns the key itself when no text exists, so a result starting with "lang."
             // means a missing translation. The native name is then shown alone.
-            if (string.IsNullOrEmpty(en) || en.StartsWith("lang.", StringComparison.Ordinal)
-                || string.Equals(en, lang.Native, StringComparison.CurrentCultureIgnoreCase)) {
+            if (string.IsNullOrEmpty(localName) || localName.StartsWith("lang.", StringComparison.Ordinal)
+                || string.Equals(localName, lang.Native, StringComparison.CurrentCultureIgnoreCase)) {
                 return lang.Native;
             }
-            return lang.Native + " (" + en + ")";
+            return lang.Native + " (" + localName + ")";
         }
 
         public static string T(string key) {

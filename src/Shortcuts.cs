@@ -48,9 +48,9 @@ namespace WireCamSetup
             string folder = InstallPaths.StartMenuFolder;
             Directory.CreateDirectory(folder);
             Create(Path.Combine(folder, "WireCAM.lnk"),
-                   Path.Combine(installDir, "WireCam.exe"), installDir, "WireCam");
+                   Path.Combine(installDir, InstallPaths.AppExe), installDir, "WireCam");
             Create(Path.Combine(folder, "Odinstaluj WireCam.lnk"),
-                   Path.Combine(installDir, "WireCamUninstall.exe"), installDir, "Odinstaluj WireCam");
+                   Path.Combine(installDir, InstallPaths.UninstallExe), installDir, "Odinstaluj WireCam");
         }
 
         public static void RemoveStartMenu()

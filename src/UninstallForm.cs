@@ -261,7 +261,7 @@ namespace WireCamSetup
             }
 
             // Files that may not be in the manifest are removed by name.
-            foreach (string extra in new[] { "WireCam.ini", "WireCam.pdb", "WireCam.install.txt" })
+            foreach (string extra in new[] { "WireCam.ini", "WireCam.pdb", InstallPaths.ManifestName })
             {
                 string p = Path.Combine(dest, extra);
                 if (string.Equals(Path.GetFullPath(p), self, StringComparison.OrdinalIgnoreCase)) continue;
